@@ -1,0 +1,86 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Dies when MSPFps.isdie20 is set, plays the death sequence and removes itself about 3.4 seconds
+/// later; this class keeps no kill count.
+/// </summary>
+public class status20 : MonoBehaviour
+{
+    public PatrolBehavior patrolBehaviour;
+    public marin marine;
+    public GameObject model;
+    public GameObject muzzleflash;
+    public static int counter = 0;
+    public AudioClip zombieAttack1;
+
+    public bool checkaudio = true;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (MSPFps.isdie20 == true)
+        {
+            gameObject.animation.Stop("idle1");
+            gameObject.animation.Stop("hornAttack1");
+            animation.Play("death", PlayMode.StopAll);
+            patrolBehaviour.enabled = false;
+            marine.enabled = false;
+            StartCoroutine(stops());
+            // Cleared in the same frame so the death sequence starts only once while Update keeps
+            // polling.
+            MSPFps.isdie20 = false;
+            if (checkaudio == true)
+            {
+                PlayAudioClip(zombieAttack1, transform.position, 1);
+                checkaudio = false;
+                // Re-arms checkaudio after 2 seconds, before the object is destroyed at 3.4
+                // seconds.
+                Invoke("SoliderHitPlayer", 2);
+            }
+        }
+    }
+    IEnumerator stops()
+    {
+        // The death clip gets 2 seconds, then the body stays still for 1.4 seconds before removal.
+        yield return new WaitForSeconds(2);
+        gameObject.animation.Stop("death");
+        yield return new WaitForSeconds(1.4f);
+        Destroy(gameObject);
+    }
+    IEnumerator delayss()
+    {
+        yield return new WaitForSeconds(0.9f);
+    }
+
+    void SoliderHitPlayer()
+    {
+        checkaudio = true;
+        print("invoke called");
+    }
+    void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
+    {
+        // Spawn the sound object
+        GameObject soundObject = new GameObject("One shot audio");
+        soundObject.transform.position = position;
+
+        // Add an audio source to the new object
+        AudioSource source = soundObject.AddComponent<AudioSource>();
+
+        // Set the volume range and play
+        source.clip = clip;
+        source.volume = volume;
+        source.minDistance = 20f;
+        source.Play();
+        // Plays the clip a second time on this object's own AudioSource at volume 2; the spawned
+        // sound object is left in the scene.
+        audio.PlayOneShot(clip, 2);
+
+    }
+}
