@@ -1,0 +1,11 @@
+// Stand-in for an AdMob interstitial plug-in that the scripts call: no ad is shown, the call
+// prints one line with what was asked.
+using UnityEngine;
+
+public class AdmobMIRETRA_Interstitial
+{
+	public static void _showInterstitialImmediately()
+	{
+		Debug.Log("ads: AdmobMIRETRA_Interstitial._showInterstitialImmediately");
+	}
+}
