@@ -248,6 +248,16 @@ public class MarineTroopHitDownToRun : MonoBehaviour
         isEnemyHitDown = false;
     }
 
+    void ZombieRun()
+    {
+        PlayAudioClip(zombieFootStep, transform.position, 1);
+    }
+
+    void ZombieHitPlayer()
+    {
+        PlayAudioClip(playerHit1, transform.position, 1);
+    }
+
     void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
     {
         // Spawn the sound object

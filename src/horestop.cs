@@ -42,7 +42,7 @@ public class horestop : MonoBehaviour {
 		{
 			// Loads the scene at build index 2.
 			Application.LoadLevel(2);
-			Load();
+			StartCoroutine(Load());
 		}
 
 		if(GUI.Button(new Rect(Screen.width * 0.14f  , Screen.height * 0.445f, Screen.width * 0.24f, Screen.height * 0.10f), "", skins.customStyles[0])) 

@@ -181,6 +181,7 @@ public class marin : MonoBehaviour
 					attack2 = true;
 					localSpeed = 0;
 					isAttck = true;
+					StartCoroutine(AttackAnimation());
 					
 					print("Really attack");
 					
@@ -285,6 +286,16 @@ public class marin : MonoBehaviour
 	{
 		isEnemyHitDown = false;
 		
+	}
+	
+	void ZombieRun()
+	{
+		PlayAudioClip(zombieFootStep, transform.position, 1);
+	}
+	
+	void ZombieHitPlayer()
+	{
+		PlayAudioClip(playerHit1, transform.position, 1);
 	}
 	
 	
