@@ -38,9 +38,7 @@ public static class Program
 		GameObject horse1 = Make("Horse1"), horse2 = Make("Horse2", typeof(newplayer)), cam1 = Make("Cam1", typeof(camrotate)), cam2 = Make("Cam2", typeof(camrotate1)), cam3 = Make("Cam3");
 		Clips(horse2, "jumpHorse");
 		Add<onoff>(switcher, new { horse1, horse2, cam1, cam2, cam3 });
-		GameObject rider = Make("Rider");
-		Clips(rider, "archerHorseGetOn", "idleHorseBowShoot");
-		Add<animationstop>(rider, new { man = rider });
+		Clips(Make("Rider", typeof(animationstop)), "archerHorseGetOn", "idleHorseBowShoot");
 		Make("leadsbool", typeof(leadsbool));
 	}
 
@@ -49,9 +47,7 @@ public static class Program
 		GameObject menu = Make("horestop"), horserun = Make("HorseRun", typeof(horseanim)), horseidle = Make("HorseIdle");
 		PatrolBehavior pt = Add<PatrolBehavior>(horserun, new { waypoints = new[] { new Vector3(0, 0, 20), Vector3.zero }, speed = 4f });
 		Add<horestop>(menu, new { pt, cam = Make("Cam"), cam2 = Make("Cam2"), horseidle, horserun, skins = Skin("menu") });
-		GameObject swordsman = Make("Swordsman");
-		Clips(swordsman, "idle", "run", "swordStance", "shoot", "swordStrike1", "swordStrike2");
-		swordsman.AddComponent<anim>();
+		Clips(Make("Swordsman", typeof(anim)), "idle", "run", "swordStance", "shoot", "swordStrike1", "swordStrike2");
 		Add<newadd>(Make("newadd"), new { zoneId = "rewardedVideo" });
 	}
 

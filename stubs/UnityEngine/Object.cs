@@ -86,8 +86,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public AudioSource audio => gameObject.audio;
 
-		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-
 		internal override void Kill()
 		{
 			base.Kill();

@@ -49,10 +49,9 @@ namespace UnityEngine
 		static void Command(string line)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			string command = string.Join(" ", words.Take(1)) + "/" + (words.Length - 1);
+			if (words.Length == 0) return;
+			string command = words[0] + "/" + (words.Length - 1);
 			float x = 0, y = 0;
-			if (command == "/-1")
-				return;
 			if (command == "wait/1" && Number(words[1], out x))
 				for (int i = (int)Math.Round(x / 0.02); i > 0; i--) Frame();
 			else if (command == "click/2" && Number(words[1], out x) && Number(words[2], out y))
