@@ -272,6 +272,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
         source.volume = volume;
         source.minDistance = 20;
         source.Play();
+        Destroy(soundObject, clip.length);
         audio.PlayOneShot(clip, 2);
         // Clearing this here ties new hit attempts to the attack sound, which plays at most once
         // every 2 seconds.

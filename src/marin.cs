@@ -323,6 +323,7 @@ public class marin : MonoBehaviour
 		
 		// start playing
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip,2f);
 		isZombieHit=false;
 		

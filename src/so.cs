@@ -24,6 +24,7 @@ public class so : MonoBehaviour {
 		// The sound stays at full volume within 20 units of the source.
 		source.minDistance = 20;
 		source.Play();
+		Destroy(go, clip.length);
 		// Also plays the clip on this object's own AudioSource at volume 2.
 		audio.PlayOneShot(clip,2);
 	}

@@ -70,6 +70,7 @@ public class status1 : MonoBehaviour {
 		source.volume=volume;
 		source.minDistance = 20;
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip,2);
 	}
 }

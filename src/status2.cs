@@ -83,8 +83,9 @@ public class status2 : MonoBehaviour
         source.volume = volume;
         source.minDistance = 20f;
         source.Play();
+        Destroy(soundObject, clip.length);
         // The clip also plays on this object's own AudioSource at volume 2, so it is heard twice;
-        // the spawned object is never destroyed here.
+        // the spawned object goes once the clip has played.
         audio.PlayOneShot(clip, 2);
 
     }

@@ -78,8 +78,9 @@ public class status6 : MonoBehaviour
         source.volume = volume;
         source.minDistance = 20f;
         source.Play();
+        Destroy(soundObject, clip.length);
         // Plays the clip a second time on this object's own AudioSource at volume 2; the spawned
-        // sound object is left in the scene.
+        // sound object goes once the clip has played.
         audio.PlayOneShot(clip, 2);
 
     }

@@ -48,7 +48,13 @@ namespace UnityEngine
 		public bool IsPlaying(string name) => playing.Contains(name);
 	}
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		/// <summary>
+		/// A blank placeholder sound lasts one second.
+		/// </summary>
+		public float length = 1;
+	}
 
 	/// <summary>
 	/// Prints the sound that it plays.
