@@ -69,7 +69,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
 
     private bool checkAudio = true;
     /// <summary>
-    /// Not used here; each attack frame drains a fixed 1.6 health instead.
+    /// Not used here; each strike drains a fixed 1.6 health instead.
     /// </summary>
     private float damage = 0.5f;
 
@@ -146,15 +146,15 @@ public class MarineTroopHitDownToRun : MonoBehaviour
                 isAttck = true;
                 // Starts a new coroutine every frame the troop is in range.
                 StartCoroutine(AttackAnimation());
-                GamePlay.playerHealth -= 1.6f;
                 isAttacked = true;
                 isEnemyAttack = true;
                 if (checkAudio == true)
                 {
+                    GamePlay.playerHealth -= 1.6f;
                     PlayAudioClip(zombieAttack1, transform.position, 1);
                     checkAudio = false;
-                    // Limits the attack sound to once every 2 seconds, even though this branch
-                    // runs each frame.
+                    // Limits the strike and its sound to once every 2 seconds, even though this
+                    // branch runs each frame.
                     Invoke("SoliderHitPlayer", 2);
                 }
 

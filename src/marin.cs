@@ -171,7 +171,6 @@ public class marin : MonoBehaviour
 				}
 				else 
 				{
-					// Health drops by 13 on every Update spent in range, not once per strike.
 					if (Vector3.Distance(_me.position, player.position) <= attackDist && !GamePlay.isPause)
 					{
 					
@@ -188,12 +187,13 @@ public class marin : MonoBehaviour
 					isAttacked = true;
 					isEnemyAttack = true;
 					print("enemy attack");
-					GamePlay.playerHealth -= 13;
 					
-					// delaySound clears this after 0.03 s and Delay re-arms it after 2 s, so the
-					// attack sound starts about once every 2 s.
+					// Each strike takes 13 health and plays the attack sound once; Delay re-arms
+					// this after 2 s.
 					if(soldierattack)
 					{
+						soldierattack = false;
+						GamePlay.playerHealth -= 13;
 						PlayAudioClip(zombieAttack1, transform.position,1);
 						StartCoroutine(delaySound());
 						Invoke("Delay",2f); 

@@ -85,8 +85,8 @@ public class LevelTests
 		Assert.Contains("sound zombieFootStep", output);
 		Assert.Contains("sound playerHit1", output);
 		Assert.True(Lines(output, "sound zombieAttack1").Length > 2);
-		float[] health = Health(output);
-		Assert.Equal(13, health[0] - health[1]);
+		// 13 health a strike, once every 2 s, and none between strikes.
+		Assert.Equal(new[] { 74f, 74f }, Health(output));
 		string[] zombie2 = Seen(output, "Zombie2");
 		Assert.NotEqual(zombie2[0], zombie2[1]);
 		Assert.False(GameObject.Find("Zombie2").GetComponent<marin>().enabled);
@@ -118,8 +118,7 @@ public class LevelTests
 		string output = Play(4, "wait 4\nscene\nscreen\nwait 0.02\nscreen\n");
 		Assert.StartsWith("Troop active (3.54, 0, 3.45)", Seen(output, "Troop")[0]);
 		Assert.Contains("sound zombieFootStep", output);
-		float[] health = Health(output);
-		Assert.Equal(1.6f, health[0] - health[1], 3);
+		Assert.Equal(new[] { 98.4f, 98.4f }, Health(output));
 	}
 
 	[Fact]
