@@ -13,7 +13,7 @@ public enum Alignment{
 /// Low to High map to 0 to 2, so integer order follows quality order.
 /// </summary>
 public enum WaterQuality{
-	High = (int) 2,
-	Medium = (int) 1,
-	Low = (int) 0
+	High = 2,
+	Medium = 1,
+	Low = 0
 }
