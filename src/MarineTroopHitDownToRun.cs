@@ -57,7 +57,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
         tempspeed = localSpeed;
         if (!_me)
         {
-            _me = base.transform;
+            _me = transform;
         }
         model.animation[moveAnim.name].wrapMode = WrapMode.Loop;
         model.animation[attackAnim.name].wrapMode = WrapMode.Loop;
@@ -226,7 +226,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour
         animation.CrossFade(attackAnim.name);
         // Waits for the attack clip's length, but nothing follows the wait, so the coroutine does
         // no more than the CrossFade.
-        yield return new WaitForSeconds(base.animation[attackAnim.name].length);
+        yield return new WaitForSeconds(animation[attackAnim.name].length);
     }
 
     IEnumerator delaySound()
