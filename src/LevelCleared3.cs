@@ -15,7 +15,7 @@ public class LevelCleared3 : MonoBehaviour {
 	float SW = Screen.width;
 	float SH = Screen.height;
 	public bool checkTime = true;
-	public static bool mybool=false;
+	public static bool isLevelCleared=false;
 
     void loadDisplayAd()
     {
@@ -40,7 +40,7 @@ public class LevelCleared3 : MonoBehaviour {
 
             times.enabled = false;
 			 GamePlay.isPause=false;
-            mybool = true;
+            isLevelCleared = true;
 			
 			if(checkTime)
 			{

@@ -12,7 +12,7 @@ public class levelClear2 : MonoBehaviour
 	private float SH = Screen.height;
 	
 	public bool checkTime = true;
-	public static bool mybool = false;
+	public static bool isLevelCleared = false;
 	
 	void onModuleFailedEvent()
 	{
@@ -44,7 +44,7 @@ public class levelClear2 : MonoBehaviour
 		{
 			GamePlay.isPause = false;
 			times.enabled=false;
-			mybool = true;
+			isLevelCleared = true;
 			if(checkTime)
 			{
 				
