@@ -4,7 +4,7 @@ using Xunit;
 using static Game;
 
 /// <summary>
-/// The jobs of the four levels: shooting, the zombies and the troop, the guns and the timer, and
+/// What the four levels do: shooting, the zombies and the troop, the guns and the timer, and
 /// each level's cleared screen.
 /// </summary>
 public class LevelTests

@@ -3,7 +3,7 @@ using Xunit;
 using static Game;
 
 /// <summary>
-/// The jobs of the intro, the horse menu, the level select and the ads, each run from its scene.
+/// What the intro, the horse menu, the level select and the ads do, each run from its scene.
 /// </summary>
 public class MenuTests
 {
